@@ -12,7 +12,6 @@ namespace Bowser.Voice.Photon
             return photonRecorder.IsRecording;
         }
 
-        // Methods
         public override void StartRecording()
         {
             photonRecorder.IsRecording = true;

@@ -12,7 +12,6 @@ namespace Bowser.Voice.Photon
         // The target connection
         public VoiceConnection voiceConnection;
 
-        // Methods
         public override void Init(VoiceRecorder voiceRecorder)
         {
             try

@@ -38,10 +38,10 @@ namespace Bowser.Voice.Photon
 
         public override void Configure(string appVersion, string regionString)
         {
-            var serverSettings = PhotonNetwork.PhotonServerSettings.AppSettings;
-            serverSettings.AppVersion = appVersion;
-            serverSettings.FixedRegion = regionString;
-            photonVoiceNetwork.Settings = serverSettings;
+            var appSettings = PhotonNetwork.PhotonServerSettings.AppSettings;
+            appSettings.AppVersion = appVersion;
+            appSettings.FixedRegion = regionString;
+            photonVoiceNetwork.Settings = appSettings;
         }
 
         public override void Stop()
